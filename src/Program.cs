@@ -16,7 +16,7 @@ internal class Program {
         app.MapGet("/", (HttpContext ctx, IConfiguration config) => {
             // The Authorization header must equal the configured "Auth" value exactly, including
             // any scheme prefix the caller sends.
-            if (ctx.Request.Headers.Authorization.Equals(config.GetValue<string>("Auth"))) {
+            if (ctx.Request.Headers.Authorization.Equals(config.GetValue("Auth", "\n"))) {
                 byte[] array = BollettinoPAForm.Fill(BollettinoPAData.GetExample());
                 return Results.Bytes(array, "application/pdf", null, enableRangeProcessing: false, null, null);
             }
@@ -25,7 +25,7 @@ internal class Program {
             return Results.Text("Auth missing");
         });
         app.MapPost("/", (HttpContext ctx, IConfiguration config, BollettinoPAData data) => {
-            if (ctx.Request.Headers.Authorization.Equals(config.GetValue<string>("Auth"))) {
+            if (ctx.Request.Headers.Authorization.Equals(config.GetValue("Auth", "\n"))) {
                 byte[] array = BollettinoPAForm.Fill(data);
                 return Results.Bytes(array, "application/pdf", null, enableRangeProcessing: false, null, null);
             }
