@@ -18,7 +18,7 @@ internal class Program {
             // any scheme prefix the caller sends.
             if (ctx.Request.Headers.Authorization.Equals(config.GetValue("Auth", "\n"))) {
                 byte[] array = BollettinoPAForm.Fill(BollettinoPAData.GetExample());
-                return Results.Bytes(array, "application/pdf", null, enableRangeProcessing: false, null, null);
+                return Results.Bytes(array, "application/pdf");
             }
 
             // A rejected request gets this text with the default 200 status, not an error code.
@@ -27,7 +27,7 @@ internal class Program {
         app.MapPost("/", (HttpContext ctx, IConfiguration config, BollettinoPAData data) => {
             if (ctx.Request.Headers.Authorization.Equals(config.GetValue("Auth", "\n"))) {
                 byte[] array = BollettinoPAForm.Fill(data);
-                return Results.Bytes(array, "application/pdf", null, enableRangeProcessing: false, null, null);
+                return Results.Bytes(array, "application/pdf");
             }
 
             return Results.Text("Auth missing");
