@@ -8,6 +8,7 @@ using Microsoft.Extensions.DependencyInjection;
 internal class Program {
     private static void Main(string[] args) {
         WebApplicationBuilder builder = WebApplication.CreateBuilder(args);
+        builder.Configuration["Auth"] ??= "\n";
         builder.Services.Configure<ForwardedHeadersOptions>(opts => {
             opts.ForwardedHeaders = ForwardedHeaders.XForwardedFor | ForwardedHeaders.XForwardedProto;
         });
@@ -16,7 +17,7 @@ internal class Program {
         app.MapGet("/", (HttpContext ctx, IConfiguration config) => {
             // The Authorization header must equal the configured "Auth" value exactly, including
             // any scheme prefix the caller sends.
-            if (ctx.Request.Headers.Authorization.Equals(config.GetValue("Auth", "\n"))) {
+            if (ctx.Request.Headers.Authorization.Equals(config.GetValue<string>("Auth"))) {
                 byte[] array = BollettinoPAForm.Fill(BollettinoPAData.GetExample());
                 return Results.Bytes(array, "application/pdf");
             }
@@ -25,7 +26,7 @@ internal class Program {
             return Results.Text("Auth missing");
         });
         app.MapPost("/", (HttpContext ctx, IConfiguration config, BollettinoPAData data) => {
-            if (ctx.Request.Headers.Authorization.Equals(config.GetValue("Auth", "\n"))) {
+            if (ctx.Request.Headers.Authorization.Equals(config.GetValue<string>("Auth"))) {
                 byte[] array = BollettinoPAForm.Fill(data);
                 return Results.Bytes(array, "application/pdf");
             }
